@@ -386,17 +386,17 @@ namespace BackUpAnyWhere
         private void createDirButton_Click(object sender, EventArgs e)
         {
             TreeNode _newNode;
-            // newDirName passes in the current destination and comes back as whatever the user
-            // typed, so it is overwritten even before the name is validated.
-            if (DisplayDirectoryForm("New Directory name", "Please specify the directory name:", ref newDirName) == DialogResult.OK)
+            // The typed name stays apart: the destination changes only when the folder is made.
+            String typedDirName = "";
+            if (DisplayDirectoryForm("New Directory name", "Please specify the directory name:", ref typedDirName) == DialogResult.OK)
             {
-                if (FileHandle.ValidateDirectoryName(newDirName))
+                if (FileHandle.ValidateDirectoryName(typedDirName))
                 {
                     _newNode = DirectoryTreeView.SelectedNode;
-                    _newNode.Nodes.Add(newDirName);
+                    _newNode.Nodes.Add(typedDirName);
                     // The new folder becomes the destination, written as the selected node's full
                     // path plus the new name.
-                    newDirName = DirectoryTreeView.SelectedNode.FullPath.ToString() + "\\" + newDirName;
+                    newDirName = DirectoryTreeView.SelectedNode.FullPath.ToString() + "\\" + typedDirName;
                     FileHandle.CreateDirectory(newDirName);
                 }
                 else

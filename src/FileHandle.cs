@@ -197,11 +197,10 @@ namespace BackUpAnyWhere
                 //call this method to copy all its inside
                 FileHandle handle = new FileHandle(dir, destDir);
                 handle.FileCopyAndSync();
-                // Slot 4 is not merged here, so failures in subfolders do not reach the parent's
-                // total.
                 setFileCounter(1, getFileCounter(1) + handle.getFileCounter(1));
                 setFileCounter(2, getFileCounter(2) + handle.getFileCounter(2));
                 setFileCounter(3, getFileCounter(3) + handle.getFileCounter(3));
+                setFileCounter(4, getFileCounter(4) + handle.getFileCounter(4));
                 setFileCounter(5, getFileCounter(5) + handle.getFileCounter(5));
             }
         }
