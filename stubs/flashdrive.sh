@@ -23,7 +23,8 @@ root=$(mktemp -d)
 mount -o loop "$image" "$root"
 [ -z "$files" ] || cp -a "$files"/. "$root"/
 mkdir -p "$root/BackUpAnyWhere"
-cp -a "$prog"/. "$root/BackUpAnyWhere"/
+# The program is put there once (again when rebuilt), with the time it was put there.
+cp -ru "$prog"/. "$root/BackUpAnyWhere"/
 hide=proc:tmp:lost+found:etc:dev
 for d in usr lib lib64 bin; do
     [ -e /$d ] || continue
