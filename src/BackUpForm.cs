@@ -285,6 +285,7 @@ namespace BackUpAnyWhere
 
                 SolidBrush strBrush = new SolidBrush(comboItem._color);
                 e.Graphics.DrawString(comboItem._str, DriveComboBox.Font, strBrush, e.Bounds);
+                strBrush.Dispose();
                 e.DrawFocusRectangle();
             }
         }
@@ -446,6 +447,7 @@ namespace BackUpAnyWhere
             // The text is read after ShowDialog returns; the form is hidden at that point, not
             // disposed, so its controls can still be read.
             value = textBox.Text;
+            form.Dispose();
 
             return dialogResult;
         }
@@ -477,8 +479,9 @@ namespace BackUpAnyWhere
         /// </summary>
         public void StartFileCopy()
         {
-            // This uses integer division, so the value is 0 until the copy is done.
-            StatusBarFirstLabel.Text = "Copying files to destination - " + (CopyProgressBar.Value / CopyProgressBar.Maximum);
+            // This uses integer division, so the value is 0 until the copy is done. The controls
+            // belong to the UI thread, so the form sets the text there.
+            BeginInvoke((MethodInvoker)delegate { StatusBarFirstLabel.Text = "Copying files to destination - " + (CopyProgressBar.Value / CopyProgressBar.Maximum); });
 
             string _SourceDrive = Path.GetPathRoot(Application.ExecutablePath);
             FileHandle _FileHandle = new FileHandle(_SourceDrive, newDirName + "\\");

@@ -136,8 +136,14 @@ namespace BackUpAnyWhere
         public void FileCopyAndSync()
         {
             String destPath = null;
-            SourceFileList = Directory.GetFiles(SourcePath);
-            SourceDirectoryList = Directory.GetDirectories(SourcePath);
+            // A folder that throws on listing, such as one with denied access, is skipped as in
+            // GetFilesRecursive, which left its files out of the count.
+            try
+            {
+                SourceFileList = Directory.GetFiles(SourcePath);
+                SourceDirectoryList = Directory.GetDirectories(SourcePath);
+            }
+            catch { return; }
             // Adds to the existing slot-5 value so the totals accumulated from child directories
             // are kept. This counts only the files at this level.
             setFileCounter(5, Directory.GetFiles(SourcePath).Length + getFileCounter(5));
@@ -210,8 +216,12 @@ namespace BackUpAnyWhere
         /// </summary>
         public List<String> Chack_syc()
         {
-            DestinationFileList = Directory.GetFiles(DestinationPath);
-            DestinationDirectoryList = Directory.GetDirectories(DestinationPath);
+            try
+            {
+                DestinationFileList = Directory.GetFiles(DestinationPath);
+                DestinationDirectoryList = Directory.GetDirectories(DestinationPath);
+            }
+            catch { return FileDeleteList; }
             foreach (String file in DestinationFileList)
             {
                 if (isFileTooOld(file))

@@ -10,7 +10,7 @@ namespace BackUpAnyWhere
 public class PopUpForm : Form
 {
     private int X = 0, Y = 0 , NumOfRaws = 0;
-    private static int CancelTimerCount = 10;
+    private int CancelTimerCount = 10;
     public static int currentRunningCase = 0;
     private int[] FileCounter = new int[7];
     public System.Collections.Generic.List<string> FileToDeleteList = new System.Collections.Generic.List<string>();
@@ -104,10 +104,10 @@ public class PopUpForm : Form
         {
             string myStrText = "";
 
-            // The working-area width and height serve as the right and bottom edges. The popup
-            // starts fully below the bottom edge.
-            X = Screen.GetWorkingArea(this).Width;
-            Y = Screen.GetWorkingArea(this).Height;
+            // The working area's right and bottom edges place the popup. It starts fully below the
+            // bottom edge.
+            X = Screen.GetWorkingArea(this).Right;
+            Y = Screen.GetWorkingArea(this).Bottom;
             Location = new Point(X-this.Width, Y + this.Height);
             Text = "BackUp AnyWhere©";
 
@@ -169,8 +169,8 @@ public class PopUpForm : Form
         }
         else
         {
-            X = Screen.GetWorkingArea(this).Width;
-            Y = Screen.GetWorkingArea(this).Height;
+            X = Screen.GetWorkingArea(this).Right;
+            Y = Screen.GetWorkingArea(this).Bottom;
             Location = new Point(X-this.Width, Y + this.Height);
             Text = "BackUp AnyWhere©";
             
