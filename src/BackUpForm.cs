@@ -492,12 +492,12 @@ namespace BackUpAnyWhere
             // the form closes.
             FileToDeleteList = _FileHandle.Chack_syc();
 
-            FileCounter[5] = _FileHandle.getFileCounter(5);
-            FileCounter[1] = _FileHandle.getFileCounter(1);
-            FileCounter[3] = _FileHandle.getFileCounter(3);
-            FileCounter[4] = _FileHandle.getFileCounter(4);
-            FileCounter[2] = _FileHandle.getFileCounter(2);
-            FileCounter[6] = _FileHandle.getFileCounter(6);
+            FileCounter[(int)Program.FileCounterType.FileExist] = _FileHandle.getFileCounter((int)Program.FileCounterType.FileExist);
+            FileCounter[(int)Program.FileCounterType.FileCopy] = _FileHandle.getFileCounter((int)Program.FileCounterType.FileCopy);
+            FileCounter[(int)Program.FileCounterType.FileNotCopeid] = _FileHandle.getFileCounter((int)Program.FileCounterType.FileNotCopeid);
+            FileCounter[(int)Program.FileCounterType.FileCouldNotCopeid] = _FileHandle.getFileCounter((int)Program.FileCounterType.FileCouldNotCopeid);
+            FileCounter[(int)Program.FileCounterType.FileSync] = _FileHandle.getFileCounter((int)Program.FileCounterType.FileSync);
+            FileCounter[(int)Program.FileCounterType.FileToDelete] = _FileHandle.getFileCounter((int)Program.FileCounterType.FileToDelete);
 
             CloseForm = true;
         }
@@ -508,11 +508,11 @@ namespace BackUpAnyWhere
         /// </summary>
         public static void NotificationUpdate(Int32 Notification)
         {
-            if (Notification == 1)
+            if (Notification == (int)Program.NotificationType.FileUpdate)
             {
                 ProgressCount++;
             }
-            else if (Notification == 2)
+            else if (Notification == (int)Program.NotificationType.FormClose)
             {
                 CloseForm = true;
             }

@@ -146,7 +146,7 @@ namespace BackUpAnyWhere
             catch { return; }
             // Adds to the existing slot-5 value so the totals accumulated from child directories
             // are kept. This counts only the files at this level.
-            setFileCounter(5, Directory.GetFiles(SourcePath).Length + getFileCounter(5));
+            setFileCounter((int)Program.FileCounterType.FileExist, Directory.GetFiles(SourcePath).Length + getFileCounter((int)Program.FileCounterType.FileExist));
 
             // The destination is created before any copy so File.Copy has a folder to write into;
             // each nested call creates its own subfolder this way.
@@ -155,7 +155,7 @@ namespace BackUpAnyWhere
 
             foreach (String file in SourceFileList)
             {
-                BackUpForm.NotificationUpdate(1);
+                BackUpForm.NotificationUpdate((int)Program.NotificationType.FileUpdate);
                 // The path relative to the source root is appended to the destination root. For
                 // example, "C:\src\a.txt" with source "C:\src" and destination "D:\bk" gives
                 // "D:\bk\a.txt".
@@ -167,11 +167,11 @@ namespace BackUpAnyWhere
                     try
                     {
                         File.Copy(file, destPath);
-                        setFileCounter(1, getFileCounter(1) + 1);
+                        setFileCounter((int)Program.FileCounterType.FileCopy, getFileCounter((int)Program.FileCounterType.FileCopy) + 1);
                     }
                     catch
                     {
-                        setFileCounter(4, getFileCounter(4) + 1);
+                        setFileCounter((int)Program.FileCounterType.FileCouldNotCopeid, getFileCounter((int)Program.FileCounterType.FileCouldNotCopeid) + 1);
                     }
                 }
                 else
@@ -184,15 +184,15 @@ namespace BackUpAnyWhere
                         try
                         {
                             File.Copy(file, destPath, true);
-                            setFileCounter(2, getFileCounter(2) + 1);
+                            setFileCounter((int)Program.FileCounterType.FileSync, getFileCounter((int)Program.FileCounterType.FileSync) + 1);
                         }
                         catch
                         {
-                            setFileCounter(4, getFileCounter(4) + 1);
+                            setFileCounter((int)Program.FileCounterType.FileCouldNotCopeid, getFileCounter((int)Program.FileCounterType.FileCouldNotCopeid) + 1);
                         }
                     }
                     else
-                        setFileCounter(3, getFileCounter(3) + 1);
+                        setFileCounter((int)Program.FileCounterType.FileNotCopeid, getFileCounter((int)Program.FileCounterType.FileNotCopeid) + 1);
                 }
             }
 
@@ -203,11 +203,11 @@ namespace BackUpAnyWhere
                 //call this method to copy all its inside
                 FileHandle handle = new FileHandle(dir, destDir);
                 handle.FileCopyAndSync();
-                setFileCounter(1, getFileCounter(1) + handle.getFileCounter(1));
-                setFileCounter(2, getFileCounter(2) + handle.getFileCounter(2));
-                setFileCounter(3, getFileCounter(3) + handle.getFileCounter(3));
-                setFileCounter(4, getFileCounter(4) + handle.getFileCounter(4));
-                setFileCounter(5, getFileCounter(5) + handle.getFileCounter(5));
+                setFileCounter((int)Program.FileCounterType.FileCopy, getFileCounter((int)Program.FileCounterType.FileCopy) + handle.getFileCounter((int)Program.FileCounterType.FileCopy));
+                setFileCounter((int)Program.FileCounterType.FileSync, getFileCounter((int)Program.FileCounterType.FileSync) + handle.getFileCounter((int)Program.FileCounterType.FileSync));
+                setFileCounter((int)Program.FileCounterType.FileNotCopeid, getFileCounter((int)Program.FileCounterType.FileNotCopeid) + handle.getFileCounter((int)Program.FileCounterType.FileNotCopeid));
+                setFileCounter((int)Program.FileCounterType.FileCouldNotCopeid, getFileCounter((int)Program.FileCounterType.FileCouldNotCopeid) + handle.getFileCounter((int)Program.FileCounterType.FileCouldNotCopeid));
+                setFileCounter((int)Program.FileCounterType.FileExist, getFileCounter((int)Program.FileCounterType.FileExist) + handle.getFileCounter((int)Program.FileCounterType.FileExist));
             }
         }
         /// <summary>
@@ -227,7 +227,7 @@ namespace BackUpAnyWhere
                 if (isFileTooOld(file))
                 {
                     FileDeleteList.Add(file);
-                    setFileCounter(6, getFileCounter(6) + 1);
+                    setFileCounter((int)Program.FileCounterType.FileToDelete, getFileCounter((int)Program.FileCounterType.FileToDelete) + 1);
                 }
             }
             foreach (String dir in DestinationDirectoryList)
@@ -236,7 +236,7 @@ namespace BackUpAnyWhere
                 // walk.
                 FileHandle handle = new FileHandle(this.getSourcePath(), dir);
                 FileDeleteList.AddRange(handle.Chack_syc());
-                setFileCounter(6, getFileCounter(6) + handle.getFileCounter(6));
+                setFileCounter((int)Program.FileCounterType.FileToDelete, getFileCounter((int)Program.FileCounterType.FileToDelete) + handle.getFileCounter((int)Program.FileCounterType.FileToDelete));
             }
             return FileDeleteList;
         }

@@ -115,39 +115,39 @@ public class PopUpForm : Form
             else if (currentRunningCase == 2 || currentRunningCase == 32) myStrText = "BackUpAnyWhere action was 'Synchronize'\n";
             else if (currentRunningCase == 31) myStrText = "BackUpAnyWhere action was 'Automated Sync'\n";
 
-            myStrText += "Found " + FileCounter[5] + " files on flash drive\n\n";
+            myStrText += "Found " + FileCounter[(int)Program.FileCounterType.FileExist] + " files on flash drive\n\n";
 
-            if (FileCounter[2] > 0)
+            if (FileCounter[(int)Program.FileCounterType.FileSync] > 0)
             {
                 NumOfRaws++;
-                myStrText += FileCounter[2] + " files of " + FileCounter[5] + " were sync\n";
+                myStrText += FileCounter[(int)Program.FileCounterType.FileSync] + " files of " + FileCounter[(int)Program.FileCounterType.FileExist] + " were sync\n";
             }
             
-            if (FileCounter[1] > 0)
+            if (FileCounter[(int)Program.FileCounterType.FileCopy] > 0)
             {
                 NumOfRaws++;
-                myStrText += FileCounter[1] + " files of " + FileCounter[5] + " were copied\n";
+                myStrText += FileCounter[(int)Program.FileCounterType.FileCopy] + " files of " + FileCounter[(int)Program.FileCounterType.FileExist] + " were copied\n";
             }
 
-            if (FileCounter[3] > 0)
+            if (FileCounter[(int)Program.FileCounterType.FileNotCopeid] > 0)
             {
                 NumOfRaws++;
-                myStrText += FileCounter[3] + " files of " + FileCounter[5] + " haven't change\n";
+                myStrText += FileCounter[(int)Program.FileCounterType.FileNotCopeid] + " files of " + FileCounter[(int)Program.FileCounterType.FileExist] + " haven't change\n";
             }
 
-            if (FileCounter[4] > 0)
+            if (FileCounter[(int)Program.FileCounterType.FileCouldNotCopeid] > 0)
             {
                 NumOfRaws++;
                 GoodIconBox.Visible = false;
                 InformationMarkBox.Visible = true;
-                myStrText += FileCounter[4] + " files of " + FileCounter[5] + " couldn't be copied - Destination file is in use\n";
+                myStrText += FileCounter[(int)Program.FileCounterType.FileCouldNotCopeid] + " files of " + FileCounter[(int)Program.FileCounterType.FileExist] + " couldn't be copied - Destination file is in use\n";
             }
 
             // Each shown count line adds 12 px, so three lines add 36 px.
             Height += (NumOfRaws*12);
             myStrText += ("\nThank you for using BackUp AnyWhere©\n");
 
-            if (FileCounter[6] != 0)
+            if (FileCounter[(int)Program.FileCounterType.FileToDelete] != 0)
             {
                 Height += 35;
                 // This places the link below the message text. With 2 lines: 80 + (2 + 8) * 10 =
@@ -158,8 +158,8 @@ public class PopUpForm : Form
                 InformationMarkBox.Visible = true;
                 InformationLabel.ForeColor = Color.BlueViolet;
                 InformationLabel.Visible = true;
-                if (FileCounter[6] == 1) InformationLabel.Text = "There is " + FileCounter[6] + " old file at the destination.\nIn order to delete it, click that link.\n";                
-                else InformationLabel.Text = "There are " + FileCounter[6] + " old files at the destination.\nIn order to delete them, click that link.\n";
+                if (FileCounter[(int)Program.FileCounterType.FileToDelete] == 1) InformationLabel.Text = "There is " + FileCounter[(int)Program.FileCounterType.FileToDelete] + " old file at the destination.\nIn order to delete it, click that link.\n";                
+                else InformationLabel.Text = "There are " + FileCounter[(int)Program.FileCounterType.FileToDelete] + " old files at the destination.\nIn order to delete them, click that link.\n";
             }
             
             PopUpMessageLabel.Text = myStrText;
