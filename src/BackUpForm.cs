@@ -58,20 +58,20 @@ namespace BackUpAnyWhere
             CopyProgressBar.Maximum = FileHandle.GetFilesRecursive(Path.GetPathRoot(Application.ExecutablePath));
             FileCounter[0] = CopyProgressBar.Maximum;
 
-            if (currentRunningCase == 1 || currentRunningCase == 11)
+            if (currentRunningCase == (int)Program.UseCase.UC1 || currentRunningCase == (int)Program.UseCase.UC1_1)
             {
                 StartBackUpButton.Enabled = false;
                 changeDirButton.Enabled = true;
                 changeDirButton.Text = "Set &Directory";
                 StartBackUpButton.Text = "Start &Backup";
 
-                if (currentRunningCase == 1)
+                if (currentRunningCase == (int)Program.UseCase.UC1)
                     DisplayUserMessage(1, "");
                 else
                     DisplayUserMessage(10, "");
             }
             
-            else if (currentRunningCase == 2 || currentRunningCase == 31 || currentRunningCase == 32)
+            else if (currentRunningCase == (int)Program.UseCase.UC2 || currentRunningCase == (int)Program.UseCase.UC3_1 || currentRunningCase == (int)Program.UseCase.UC3_2)
             {
                 autoSyncCheckBox.Visible = true;
                 autoSyncCheckBox.Checked = IniFileHandle.isAutomated();
@@ -86,7 +86,7 @@ namespace BackUpAnyWhere
 
                 // Case 31 runs unattended: it minimizes and starts the synchronize right away,
                 // before the drive list is built.
-                if (currentRunningCase == 31)
+                if (currentRunningCase == (int)Program.UseCase.UC3_1)
                 {
                     WindowState = FormWindowState.Minimized;
                     StartBackUpButton_Click(new object(), new EventArgs());
@@ -105,7 +105,7 @@ namespace BackUpAnyWhere
             StartBackUpButton.Text = "Start &Backup";
             // From here on the run is treated as a new backup until a folder matching the saved
             // path is chosen.
-            currentRunningCase = 11;
+            currentRunningCase = (int)Program.UseCase.UC1_1;
             CopyProgressBar.Location = new System.Drawing.Point(171, 310);
 
             DisplayUserMessage(2, "");
@@ -308,12 +308,12 @@ namespace BackUpAnyWhere
                 if (string.Compare(newDirName, IniFileHandle.readKey("Path")) == 0)
                 {
                     StartBackUpButton.Text = "Start &Synchronize";
-                    currentRunningCase = 2; 
+                    currentRunningCase = (int)Program.UseCase.UC2; 
                 }
                 else
                 {
                     StartBackUpButton.Text = "Start &Backup";
-                    currentRunningCase = 11;
+                    currentRunningCase = (int)Program.UseCase.UC1_1;
                 }
             }
         }

@@ -31,7 +31,7 @@ public class PopUpForm : Form
         
         // Case 3 shows only the countdown strip, so the form is shrunk to the height of the cancel
         // button.
-        if (currentRunningCase == 3) ClientSize = new Size(292,68);
+        if (currentRunningCase == (int)Program.UseCase.UC3) ClientSize = new Size(292,68);
     }
     
     
@@ -89,7 +89,7 @@ public class PopUpForm : Form
             UnloadTimer.Enabled = false;
             // This static value outlives the form. 31 means it slid out on its own, and 32 (set on
             // cancel) means the user stopped the automated run.
-            currentRunningCase = 31;
+            currentRunningCase = (int)Program.UseCase.UC3_1;
             Close();
         }
     }
@@ -100,7 +100,7 @@ public class PopUpForm : Form
     }
     
     private void PopUpForm_Load(object sender, EventArgs e) {
-        if (currentRunningCase != 3)
+        if (currentRunningCase != (int)Program.UseCase.UC3)
         {
             string myStrText = "";
 
@@ -111,9 +111,9 @@ public class PopUpForm : Form
             Location = new Point(X-this.Width, Y + this.Height);
             Text = "BackUp AnyWhere©";
 
-            if (currentRunningCase == 1 || currentRunningCase == 11) myStrText = "BackUpAnyWhere action was 'BackUp'\n";
-            else if (currentRunningCase == 2 || currentRunningCase == 32) myStrText = "BackUpAnyWhere action was 'Synchronize'\n";
-            else if (currentRunningCase == 31) myStrText = "BackUpAnyWhere action was 'Automated Sync'\n";
+            if (currentRunningCase == (int)Program.UseCase.UC1 || currentRunningCase == (int)Program.UseCase.UC1_1) myStrText = "BackUpAnyWhere action was 'BackUp'\n";
+            else if (currentRunningCase == (int)Program.UseCase.UC2 || currentRunningCase == (int)Program.UseCase.UC3_2) myStrText = "BackUpAnyWhere action was 'Synchronize'\n";
+            else if (currentRunningCase == (int)Program.UseCase.UC3_1) myStrText = "BackUpAnyWhere action was 'Automated Sync'\n";
 
             myStrText += "Found " + FileCounter[(int)Program.FileCounterType.FileExist] + " files on flash drive\n\n";
 
@@ -192,7 +192,7 @@ public class PopUpForm : Form
         DisplayTimer.Stop();
         CancelTimer.Stop();
         
-        currentRunningCase = 32;
+        currentRunningCase = (int)Program.UseCase.UC3_2;
         
         Close();
     }
@@ -202,7 +202,7 @@ public class PopUpForm : Form
         DisplayTimer.Stop();
         CancelTimer.Stop();
         
-        currentRunningCase = 32;
+        currentRunningCase = (int)Program.UseCase.UC3_2;
         Close();
     }
 

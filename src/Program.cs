@@ -55,7 +55,7 @@ namespace BackUpAnyWhere
             {
                 IniFileHandle.iniFileCreate();
                 IniFileHandle.addNewServer();
-                Application.Run(new BackUpForm(1));           // UC 01
+                Application.Run(new BackUpForm((int)UseCase.UC1));
                 // The delete-review popup opens only when more than one file existed in the
                 // source, based on the counters BackUpForm left in its static fields.
                 if (BackUpForm.FileCounter[(int)FileCounterType.FileExist] > 1)
@@ -66,7 +66,7 @@ namespace BackUpAnyWhere
                 if (!IniFileHandle.isServerExist())// check servername is exist
                 {
                     IniFileHandle.addNewServer();
-                    Application.Run(new BackUpForm(1));               // UC1
+                    Application.Run(new BackUpForm((int)UseCase.UC1));
                     if (BackUpForm.FileCounter[(int)FileCounterType.FileExist] > 1)
                         Application.Run(new PopUpForm(BackUpForm.currentRunningCase, BackUpForm.FileCounter, BackUpForm.FileToDeleteList));
                 }
@@ -76,13 +76,13 @@ namespace BackUpAnyWhere
                     // pick the path again.
                     if (!IniFileHandle.isPathAvailable()) // if path is not available                  
                     {
-                        Application.Run(new BackUpForm(11));
+                        Application.Run(new BackUpForm((int)UseCase.UC1_1));
                         if (BackUpForm.FileCounter[(int)FileCounterType.FileExist] > 1)
                             Application.Run(new PopUpForm(BackUpForm.currentRunningCase, BackUpForm.FileCounter, BackUpForm.FileToDeleteList));
                     }
                     else if (!IniFileHandle.isAutomated())       // Case 2 : backup with no auto.
                     {
-                        Application.Run(new BackUpForm(2));
+                        Application.Run(new BackUpForm((int)UseCase.UC2));
                         if (BackUpForm.FileCounter[(int)FileCounterType.FileExist] > 1)
                             Application.Run(new PopUpForm(BackUpForm.currentRunningCase, BackUpForm.FileCounter, BackUpForm.FileToDeleteList));
 
@@ -92,7 +92,7 @@ namespace BackUpAnyWhere
                         // In automatic mode the popup comes first. The case the user picks there
                         // is read back from PopUpForm.currentRunningCase to choose the backup
                         // form's case.
-                        Application.Run(new PopUpForm(3, BackUpForm.FileCounter, BackUpForm.FileToDeleteList));        //UC3
+                        Application.Run(new PopUpForm((int)UseCase.UC3, BackUpForm.FileCounter, BackUpForm.FileToDeleteList));
                         Application.Run(new BackUpForm(PopUpForm.currentRunningCase));   // this will run user select Popup form
                         if (BackUpForm.FileCounter[(int)FileCounterType.FileExist] > 1)
                             Application.Run(new PopUpForm(BackUpForm.currentRunningCase, BackUpForm.FileCounter, BackUpForm.FileToDeleteList));
