@@ -76,7 +76,7 @@ namespace BackUpAnyWhere
             this.DriveComboBox.TabIndex = 0;
             this.DriveComboBox.Visible = false;
             this.DriveComboBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.DriveComboBox_DrawItem);
-            this.DriveComboBox.SelectedIndexChanged += new System.EventHandler(this.DriveComboBox_OnDisplayMemberChanged);
+            this.DriveComboBox.SelectedIndexChanged += new System.EventHandler(this.DriveComboBox_SelectedIndexChanged);
             // 
             // userMessageGroupBox
             // 

@@ -216,7 +216,7 @@ namespace BackUpAnyWhere
             FileHandle.GetFilesRecursive(driveName.ToString());
         }
 
-        private void DriveComboBox_OnDisplayMemberChanged(object sender, EventArgs e)
+        private void DriveComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             DirectoryTreeView.Visible = true;
             DirectoryTreeView.Name = "Main";
@@ -490,7 +490,7 @@ namespace BackUpAnyWhere
 
             // The list returned here is stored in the static FileToDeleteList and is kept after
             // the form closes.
-            FileToDeleteList = _FileHandle.Chack_syc();
+            FileToDeleteList = _FileHandle.FindOldFiles();
 
             FileCounter[(int)Program.FileCounterType.FileExist] = _FileHandle.getFileCounter((int)Program.FileCounterType.FileExist);
             FileCounter[(int)Program.FileCounterType.FileCopy] = _FileHandle.getFileCounter((int)Program.FileCounterType.FileCopy);

@@ -214,7 +214,7 @@ namespace BackUpAnyWhere
         /// Walks the destination tree and collects files that are old by both creation and write
         /// time. Slot 6 is counted per level and summed up the tree.
         /// </summary>
-        public List<String> Chack_syc()
+        public List<String> FindOldFiles()
         {
             try
             {
@@ -235,7 +235,7 @@ namespace BackUpAnyWhere
                 // The child keeps the parent's source path; only the destination matters for this
                 // walk.
                 FileHandle handle = new FileHandle(this.getSourcePath(), dir);
-                FileDeleteList.AddRange(handle.Chack_syc());
+                FileDeleteList.AddRange(handle.FindOldFiles());
                 setFileCounter((int)Program.FileCounterType.FileToDelete, getFileCounter((int)Program.FileCounterType.FileToDelete) + handle.getFileCounter((int)Program.FileCounterType.FileToDelete));
             }
             return FileDeleteList;

@@ -39,7 +39,7 @@ namespace BackUpAnyWhere
             // The placeholder or any earlier children are cleared before listing again, so
             // repeated expands do not duplicate nodes.
             currentNode = e.Node;
-            RemoveFirstChildNode(currentNode);
+            RemoveChildNodes(currentNode);
             // FullPath joins node texts with the tree's PathSeparator, so root nodes must hold
             // real drive or folder paths for this to resolve.
             PopulateTreeView(currentNode.FullPath, currentNode);
@@ -96,7 +96,7 @@ namespace BackUpAnyWhere
             return false;
         }
 
-        private void RemoveFirstChildNode(TreeNode parentNode)
+        private void RemoveChildNodes(TreeNode parentNode)
         {
             parentNode.Nodes.Clear();
         }

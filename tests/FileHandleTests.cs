@@ -73,7 +73,7 @@ namespace BackUpAnyWhere.Tests
             File.SetLastWriteTime(recent, DateTime.Now.AddDays(-30));
 
             FileHandle handle = new FileHandle(source, destination);
-            var list = handle.Chack_syc();
+            var list = handle.FindOldFiles();
 
             Assert.Equal(2, handle.getFileCounter((int)Program.FileCounterType.FileToDelete));
             Assert.Contains(old, list);
