@@ -26,7 +26,7 @@ namespace BackUpAnyWhere
             // Drops the first three characters, a root like "E:\", so autorun.inf gets a path
             // relative to the drive root, e.g. "E:\Tools\App.exe" becomes "Tools\App.exe".
             string StarterPath = Application.ExecutablePath.Substring(3);
-            IniFileHandle.addKey("AutoRun", "action", System.Windows.Forms.Application.ProductName.ToString(), AutorunFileName);
+            IniFileHandle.addKey("AutoRun", "action", Application.ProductName, AutorunFileName);
             IniFileHandle.addKey("AutoRun", "open", StarterPath, AutorunFileName);
             // The ",0" suffix picks the first icon in the executable.
             IniFileHandle.addKey("AutoRun", "icon", StarterPath + ",0", AutorunFileName);

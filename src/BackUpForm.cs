@@ -143,7 +143,7 @@ namespace BackUpAnyWhere
             {
                 // The drive the program runs from is the backup source, so it is left out of the
                 // list of possible destinations.
-                if (string.Compare(drive.Name.ToString(), Path.GetPathRoot(Application.ExecutablePath)) != 0)
+                if (string.Compare(drive.Name, Path.GetPathRoot(Application.ExecutablePath)) != 0)
                 {
                     // The array holds MAX_DRIVE entries, so no more than that many other drives
                     // can be listed without running past its end.
@@ -157,13 +157,13 @@ namespace BackUpAnyWhere
 
                     // Drives start grey while their check runs on a separate thread;
                     // UpdateDriveAvailability later turns them black or red.
-                    compDriveList[driveNum]._comboItem = new ComboItem(drive.Name.ToString(), Color.LightGray);
+                    compDriveList[driveNum]._comboItem = new ComboItem(drive.Name, Color.LightGray);
                     compDriveList[driveNum]._thread = new Thread(UpdateDriveAvailability);
                     DriveComboBox.Items.Add(compDriveList[driveNum]._comboItem);
                     // The array index is passed as the thread argument, so each availability check
                     // writes only its own entry.
                     compDriveList[driveNum]._thread.Start(driveNum);
-                    compDriveList[driveNum]._thread.Name = drive.Name.ToString();
+                    compDriveList[driveNum]._thread.Name = drive.Name;
 
                     driveNum++;
                 }
@@ -234,7 +234,7 @@ namespace BackUpAnyWhere
                 {
                     case (Int32)ErrorReason.NoProblem:
                         DirectoryTreeView.Nodes.Clear();
-                        pathRoot = compDriveList[DriveComboBox.SelectedIndex]._rootDirectory.Name.ToString();
+                        pathRoot = compDriveList[DriveComboBox.SelectedIndex]._rootDirectory.Name;
                         DirectoryTreeView.Nodes.Add(pathRoot);
                         // The empty child node makes the expand arrow appear, and FolderTreeView
                         // can load the real subfolders when the node is opened.
@@ -386,18 +386,16 @@ namespace BackUpAnyWhere
 
         private void createDirButton_Click(object sender, EventArgs e)
         {
-            TreeNode _newNode;
             // The typed name stays apart: the destination changes only when the folder is made.
             String typedDirName = "";
             if (DisplayDirectoryForm("New Directory name", "Please specify the directory name:", ref typedDirName) == DialogResult.OK)
             {
                 if (FileHandle.ValidateDirectoryName(typedDirName))
                 {
-                    _newNode = DirectoryTreeView.SelectedNode;
-                    _newNode.Nodes.Add(typedDirName);
+                    DirectoryTreeView.SelectedNode.Nodes.Add(typedDirName);
                     // The new folder becomes the destination, written as the selected node's full
                     // path plus the new name.
-                    newDirName = DirectoryTreeView.SelectedNode.FullPath.ToString() + "\\" + typedDirName;
+                    newDirName = DirectoryTreeView.SelectedNode.FullPath + "\\" + typedDirName;
                     FileHandle.CreateDirectory(newDirName);
                 }
                 else
@@ -527,7 +525,7 @@ namespace BackUpAnyWhere
                 CopyProgressBar.Value = ProgressCount;
                 // For example, 150 copied out of 600 shows 25%. A Maximum of 0 would divide by
                 // zero.
-                StatusBarFirstLabel.Text = StatusBarFirstLabel.Text =
+                StatusBarFirstLabel.Text =
                 "Copying files to destination - " + ((100 * CopyProgressBar.Value) / CopyProgressBar.Maximum).ToString() + "%";
             }
             else

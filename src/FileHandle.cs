@@ -176,10 +176,9 @@ namespace BackUpAnyWhere
                 }
                 else
                 {
-                    DateTime fileCreateDate, fileCreateDateOld;
                     // The copy is refreshed only when the source was written later than the
                     // backup. Equal or older times count as unchanged in slot 3.
-                    if ((fileCreateDate = getFileWrittenTime(file)) > (fileCreateDateOld = getFileWrittenTime(destPath)))
+                    if (getFileWrittenTime(file) > getFileWrittenTime(destPath))
                     {
                         try
                         {

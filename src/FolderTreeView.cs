@@ -64,7 +64,7 @@ namespace BackUpAnyWhere
                     {
                         // A subfolder whose contents cannot be read is left out of the tree
                         // entirely.
-                        if (HasSubFolders(parentNode.FullPath.ToString() + "\\" + s))
+                        if (HasSubFolders(parentNode.FullPath + "\\" + s))
                         {
                             parentNode.Nodes.Add(childNode);
                             childNode.Nodes.Add("");

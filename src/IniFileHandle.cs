@@ -28,8 +28,8 @@ namespace BackUpAnyWhere
         /// The file sits beside the executable and is named after the product, so each build name
         /// gets its own settings file.
         /// </summary>
-        static String iniFileName = Application.StartupPath.ToString() + "\\" +
-                                           Application.ProductName.ToString() + ".ini";
+        static String iniFileName = Application.StartupPath + "\\" +
+                                           Application.ProductName + ".ini";
 
         // Check if Ini file exists in folder
         public static bool isIniExist()

@@ -19,7 +19,7 @@ public class PopUpForm : Form
 	{
         // FileCount must hold at least 7 entries. Index 5 is the total found, 1 to 4 are copied,
         // synced, unchanged and locked, and 6 is the count of old files at the destination.
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < FileCounter.Length; i++)
         {
             FileCounter[i] = FileCount[i];
         }
