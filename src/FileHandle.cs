@@ -146,7 +146,7 @@ namespace BackUpAnyWhere
             catch { return; }
             // Adds to the existing slot-5 value so the totals accumulated from child directories
             // are kept. This counts only the files at this level.
-            setFileCounter((int)Program.FileCounterType.FileExist, Directory.GetFiles(SourcePath).Length + getFileCounter((int)Program.FileCounterType.FileExist));
+            setFileCounter((int)Program.FileCounterType.FileExist, SourceFileList.Length + getFileCounter((int)Program.FileCounterType.FileExist));
 
             // The destination is created before any copy so File.Copy has a folder to write into;
             // each nested call creates its own subfolder this way.
